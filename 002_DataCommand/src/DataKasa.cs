@@ -195,9 +195,9 @@ namespace DataCommand
 
 
         /// <summary>
-        /// islem=true takes id as a ledger row id. islem=false takes it as a transaction number and
-        /// deletes every ledger row carrying it. In both cases the sale lines are then looked up by
-        /// islem_no = id.
+        /// islem=true takes id as a ledger row id, and the sale lines are then looked up by that
+        /// row's islem_no. islem=false takes it as a transaction number, deletes every ledger row
+        /// carrying it and looks the sale lines up by islem_no = id.
         /// </summary>
         public static bool KasaKayitSil(int id, bool islem=true)
         {
@@ -213,9 +213,16 @@ namespace DataCommand
                 //kasa tablosundan kayıtı silme
                 if (islem)
                 {
+                    cmd.CommandText = "Select islem_no from tbl_kasa where id = @id";
+                    cmd.Parameters.AddWithValue("@id", id);
+                    cmd.Connection = Connection.con;
+                    object islemNo = cmd.ExecuteScalar();
+                    cmd.Parameters.Clear();
                     cmd.CommandText = CmdString = "DELETE FROM tbl_kasa where id = '" + id + "'";
                     cmd.Connection = Connection.con;
                     cmd.ExecuteNonQuery();
+                    // From here on id is the deleted row's transaction number.
+                    id = Convert.ToInt32(islemNo);
                 }
                 else
                 {

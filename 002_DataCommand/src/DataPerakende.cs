@@ -8,12 +8,11 @@ namespace DataCommand
     public class DataPerakende
     {
         /// <summary>
-        /// Both values are captured once, when the class is first used, and never refreshed, so
-        /// every sale and till entry written through them carries that moment's time and date for
-        /// the whole run of the program.
+        /// Both give the current time and date each time they are read, so every sale and till
+        /// entry carries the moment it was written.
         /// </summary>
-        private static string Saat = DateTime.Now.ToString("HH:mm");
-        private static string Tarih = DateTime.Now.ToString("yyyy-MM-dd");
+        private static string Saat => DateTime.Now.ToString("HH:mm");
+        private static string Tarih => DateTime.Now.ToString("yyyy-MM-dd");
 
         /// <summary>
         /// Returns a list with at most one item, holding only Miktar, because of LIMIT 1. The list
@@ -68,7 +67,7 @@ namespace DataCommand
             try
             {
                 if (miktar == 0) miktar = 1;
-                // These locals hide the class-level fields. Basket rows get an unpadded time and
+                // These locals hide the class-level properties. Basket rows get an unpadded time and
                 // day.month.year, a different format from the yyyy-MM-dd used for sales.
                 string Saat = DateTime.Now.Hour + ":" + DateTime.Now.Minute;
                 string Tarih = DateTime.Now.Day + "." + DateTime.Now.Month + "." + DateTime.Now.Year;
@@ -199,9 +198,8 @@ namespace DataCommand
 
 
         /// <summary>
-        /// With miktar &lt;= 0 the quantity goes up by one, but the sepet filter is left out, so
-        /// the product's lines in every basket are bumped. A positive miktar sets that exact
-        /// quantity in the given basket only.
+        /// With miktar &lt;= 0 the quantity goes up by one; a positive miktar sets that exact
+        /// quantity. Either way only the line in the given basket changes.
         /// </summary>
         public static bool PerakendeMiktarArttir(int id, byte sepet, double birim_fiyat, int miktar = 0)
         {
@@ -215,7 +213,8 @@ namespace DataCommand
                 if (miktar <= 0)
                 {
                     command.CommandText =
-                        "UPDATE tbl_sepet set miktar = miktar + 1, birim_fiyat='" + birim_fiyat + "'   where stok_id ='" + id + "' ";
+                        "UPDATE tbl_sepet set miktar = miktar + 1, birim_fiyat='" + birim_fiyat + "'   where stok_id ='" + id + "' and sepet=@sepet ";
+                    command.Parameters.AddWithValue("@sepet", sepet);
                 }
                 else
                 {
@@ -436,8 +435,8 @@ namespace DataCommand
         }
 
         /// <summary>
-        /// Builds one till entry for the sale. It uses the class-level Tarih and Saat, so the
-        /// entry's date matches the tbl_satis rows written in the same run.
+        /// Builds one till entry for the sale. It reads the class-level Tarih and Saat, the current
+        /// date and time, as the sale's tbl_satis rows do.
         /// </summary>
         private static void KasayaGirisYap(string OdemeTuru, double indirim, int islemNo, double toplamFiyat, string Aciklama)
         {
