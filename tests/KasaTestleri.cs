@@ -79,15 +79,15 @@ namespace Tests
             StokEkle("222", "Süt", 10, 20, 25);
             BLLPerakende.PerakendeSepetKaydi(2, 1, 4, 25);
             Assert.True(Sat("Nakit"));
-            Assert.Equal(6, BLLStok.StokTekBilgiGetir(2, "")[0].Miktar);
+            Assert.Equal(6, StokMiktari(2));
 
             Assert.True(BLLKasa.KasaKayitSil(1));
-            Assert.Equal(6, BLLStok.StokTekBilgiGetir(2, "")[0].Miktar);
+            Assert.Equal(6, StokMiktari(2));
             Assert.Single(BLLPerakende.SatisHareketleri(null, null));
 
             Assert.True(BLLKasa.KasaKayitSil(2));
-            Assert.Equal(10, BLLStok.StokTekBilgiGetir(2, "")[0].Miktar);
-            Assert.Equal(10, BLLStok.StokTekBilgiGetir(1, "")[0].Miktar);
+            Assert.Equal(10, StokMiktari(2));
+            Assert.Equal(10, StokMiktari(1));
             Assert.Empty(BLLPerakende.SatisHareketleri(null, null));
             Assert.Empty(BLLKasa.KasaListesi(null, null, null, null));
             Assert.False(BLLKasa.KasaKayitSil(0));

@@ -7,11 +7,6 @@ namespace Tests
 {
     public class PerakendeTestleri : VeriTabaniTesti
     {
-        private static int StokMiktari(int id)
-        {
-            return BLLStok.StokTekBilgiGetir(id, "")[0].Miktar;
-        }
-
         [Fact]
         public void Sepet_EkleArttirGetirSilIptal()
         {

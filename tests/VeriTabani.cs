@@ -49,6 +49,11 @@ namespace Tests
             return BLLStok.StokKaydet(new ModelStok { Sekme = sekme, Barkod = barkod, Urun_adi = urunAdi, Birim = "Adet", Miktar = miktar, Maaliyet = maaliyet, Birim_fiyat = birimFiyat, Tarih = Bugun, Hizli_satis = hizliSatis });
         }
 
+        protected static int StokMiktari(int id)
+        {
+            return BLLStok.StokTekBilgiGetir(id, "")[0].Miktar;
+        }
+
         /// <summary>
         /// Sells basket 1 and empties it, as the till does after a sale.
         /// </summary>
