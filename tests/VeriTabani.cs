@@ -17,7 +17,7 @@ namespace Tests
     /// </summary>
     public abstract class VeriTabaniTesti
     {
-        protected static readonly string Bugun = DateTime.Now.ToString("yyyy-MM-dd");
+        protected static string Bugun => DateTime.Now.ToString("yyyy-MM-dd");
 
         protected VeriTabaniTesti()
         {
