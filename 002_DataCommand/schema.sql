@@ -82,7 +82,8 @@ CREATE TABLE IF NOT EXISTS tbl_satis (
     indirim REAL,
     saat TEXT,
     tarih TEXT,
-    islem_no INTEGER
+    islem_no INTEGER,
+    stok_id INTEGER
 );
 CREATE TABLE IF NOT EXISTS tbl_islem_no (
     id INTEGER PRIMARY KEY AUTOINCREMENT,

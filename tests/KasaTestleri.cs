@@ -20,8 +20,11 @@ namespace Tests
         [Fact]
         public void KasaGelirGiderEkle_GelirVeGiderYazar_EksikleriReddeder()
         {
-            Assert.True(GelirEkle(Bugun, "Nakit", "Satış", 12.5, 2));
-            Assert.True(BLLKasa.KasaGelirGiderEkle(new ModelKasa { Tarih = Bugun, Saat = "11:00", Aciklama = "Kira", Gider_tutar = 30 }, false));
+            VirgulluKulturde(() =>
+            {
+                Assert.True(GelirEkle(Bugun, "Nakit", "Satış", 12.5, 2));
+                Assert.True(BLLKasa.KasaGelirGiderEkle(new ModelKasa { Tarih = Bugun, Saat = "11:00", Aciklama = "Kira", Gider_tutar = 30.5 }, false));
+            });
 
             Assert.False(GelirEkle(Bugun, null, "Türsüz", 5));
             Assert.False(GelirEkle(Bugun, "Nakit", "Fiyatsız", 0));
@@ -29,7 +32,7 @@ namespace Tests
 
             var liste = BLLKasa.KasaListesi(null, null, null, null);
             Assert.Equal(2, liste.Count);
-            Assert.Equal(("Gider", "Kira", 0.0, 0, 30.0), (liste[0].Tur, liste[0].Aciklama, liste[0].Fiyat, liste[0].Miktar, liste[0].Gider_tutar));
+            Assert.Equal(("Gider", "Kira", 0.0, 0, 30.5), (liste[0].Tur, liste[0].Aciklama, liste[0].Fiyat, liste[0].Miktar, liste[0].Gider_tutar));
             Assert.Equal(("Nakit", Bugun, "10:00", 25.0), (liste[1].Tur, liste[1].Tarih, liste[1].Saat, liste[1].Gelir_tutari));
         }
 
@@ -61,9 +64,9 @@ namespace Tests
             ModelKasa kayit = BLLKasa.KayıtBilgisiGetir(1);
             Assert.Equal(("Nakit", "Satış", 12.5, 2, Bugun), (kayit.Tur, kayit.Aciklama, kayit.Fiyat, kayit.Miktar, kayit.Tarih));
 
-            Assert.True(BLLKasa.KayitGuncelle(new ModelKasa { Id = 1, Tur = "Kredi", Aciklama = "Düzeltme", Fiyat = 40, Miktar = 3 }));
+            VirgulluKulturde(() => Assert.True(BLLKasa.KayitGuncelle(new ModelKasa { Id = 1, Tur = "Kredi", Aciklama = "Düzeltme", Fiyat = 40.5, Miktar = 3 })));
             kayit = BLLKasa.KayıtBilgisiGetir(1);
-            Assert.Equal(("Kredi", "Düzeltme", 40.0, 3, Bugun), (kayit.Tur, kayit.Aciklama, kayit.Fiyat, kayit.Miktar, kayit.Tarih));
+            Assert.Equal(("Kredi", "Düzeltme", 40.5, 3, Bugun), (kayit.Tur, kayit.Aciklama, kayit.Fiyat, kayit.Miktar, kayit.Tarih));
 
             Assert.Null(BLLKasa.KayıtBilgisiGetir(0));
             Assert.False(BLLKasa.KayitGuncelle(new ModelKasa { Id = 0, Tur = "Nakit", Aciklama = "Yok", Fiyat = 1, Miktar = 1 }));
@@ -75,7 +78,7 @@ namespace Tests
         public void KasaKayitSil_SatisSatiriStoguGeriVerir_ElleKayitStogaDokunmaz()
         {
             GelirEkle(Bugun, "Nakit", "Elden", 10);
-            StokEkle("111", "Ekmek", 10, 3, 5);
+            StokEkle("222", "Ekmek", 10, 3, 5);
             StokEkle("222", "Süt", 10, 20, 25);
             BLLPerakende.PerakendeSepetKaydi(2, 1, 4, 25);
             Assert.True(Sat("Nakit"));

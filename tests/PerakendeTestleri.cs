@@ -63,12 +63,13 @@ namespace Tests
         {
             StokEkle("111", "Ekmek", 10, 3, 5);
             StokEkle("222", "Süt", 10, 20, 25);
-            BLLPerakende.PerakendeSepetKaydi(1, 1, 2, 5);
+            VirgulluKulturde(() => BLLPerakende.PerakendeSepetKaydi(1, 1, 2, 5.5));
             BLLPerakende.PerakendeSepetKaydi(2, 1, 1, 25);
+            Assert.Equal(36, BLLPerakende.SepetiGetir(1).Last().Genel_tutar);
 
-            Assert.True(Sat("Nakit", 4));
+            VirgulluKulturde(() => Assert.True(Sat("Nakit", 5)));
             var satirlar = BLLPerakende.SatisHareketleri(null, null);
-            Assert.Equal(new[] { ("Süt", 1, 1, 2.0, "Nakit"), ("Ekmek", 2, 1, 2.0, "Nakit") },
+            Assert.Equal(new[] { ("Süt", 1, 1, 2.5, "Nakit"), ("Ekmek", 2, 1, 2.5, "Nakit") },
                 satirlar.Select(s => (s.Urun_adi, s.Miktar, s.Islem_no, s.Indirim, s.Tur)));
             var kasa = Assert.Single(BLLKasa.KasaListesi(null, null, null, null));
             Assert.Equal(("Nakit", 31.0, 1, "İşlem No: 1", Bugun), (kasa.Tur, kasa.Gelir_tutari, kasa.Islem_no, kasa.Aciklama, kasa.Tarih));
@@ -87,6 +88,7 @@ namespace Tests
         public void SatisHareketleri_TarihSuzer_SatisHareketiSilSatisiGeriAlir()
         {
             StokEkle("111", "Ekmek", 10, 3, 5);
+            StokEkle("111", "Simit", 10, 1, 2);
             BLLPerakende.PerakendeSepetKaydi(1, 1, 3, 5);
             Sat("Nakit");
             BLLPerakende.PerakendeSepetKaydi(1, 1, 2, 5);
@@ -100,7 +102,7 @@ namespace Tests
             Assert.Equal(5, StokMiktari(1));
 
             Assert.True(BLLPerakende.SatisHareketiSil(1));
-            Assert.Equal(8, StokMiktari(1));
+            Assert.Equal((8, 10), (StokMiktari(1), StokMiktari(2)));
             Assert.Equal(2, Assert.Single(BLLPerakende.SatisHareketleri(null, null)).Islem_no);
             Assert.Equal(2, Assert.Single(BLLKasa.KasaListesi(null, null, null, null)).Islem_no);
         }

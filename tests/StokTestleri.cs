@@ -23,6 +23,9 @@ namespace Tests
             Assert.True(BLLStok.StokGuncelle(yeni));
             ekmek = Assert.Single(BLLStok.StokTekBilgiGetir(1, ""));
             Assert.Equal(("Tam buğday ekmek", 0, 4.0, 6.0, "Hayır"), (ekmek.Urun_adi, ekmek.Miktar, ekmek.Maaliyet, ekmek.Birim_fiyat, ekmek.Hizli_satis));
+            yeni.Barkod = "222";
+            Assert.True(BLLStok.StokGuncelle(yeni));
+            Assert.Equal("Süt", Assert.Single(BLLStok.StokTekBilgiGetir(2, "")).Urun_adi);
             yeni.Birim_fiyat = 0;
             Assert.False(BLLStok.StokGuncelle(yeni));
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using BusinessLogicLayer;
 using DataCommand;
@@ -62,6 +63,26 @@ namespace Tests
             bool satildi = BLLPerakende.PerakendeSatisIslemi(BLLPerakende.SepetiGetir(1), odemeTuru, indirim, nakit, kredi, null);
             BLLPerakende.PerakendeSatisIptal(1);
             return satildi;
+        }
+
+        /// <summary>
+        /// Runs yaz in a culture that writes a decimal comma, as a Turkish till does; the test
+        /// reads the result back in the invariant culture.
+        /// </summary>
+        protected static void VirgulluKulturde(Action yaz)
+        {
+            CultureInfo virgullu = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            virgullu.NumberFormat.NumberDecimalSeparator = ",";
+            virgullu.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = virgullu;
+            try
+            {
+                yaz();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            }
         }
 
         /// <summary>

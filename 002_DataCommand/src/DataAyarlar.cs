@@ -24,7 +24,7 @@ namespace DataCommand
                 cmd.CommandText = "Select * from tbl_ayarlar Where id=1";
                 cmd.Connection = Connection.con;
 
-                SQLiteDataReader dr = cmd.ExecuteReader();
+                using SQLiteDataReader dr = cmd.ExecuteReader();
                 // The query matches at most the id 1 row, so the loop runs once or not at all. If
                 // it doesn't run, MA stays null.
                 while (dr.Read())
@@ -73,7 +73,7 @@ namespace DataCommand
                 cmd.CommandText = "Select * from tbl_barkod Where id=1";
                 cmd.Connection = Connection.con;
 
-                SQLiteDataReader dr = cmd.ExecuteReader();
+                using SQLiteDataReader dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
                     MA = new ModelBarkod();

@@ -28,19 +28,21 @@ namespace DataCommand
                     Connection.con.Open();
                 }             
                 SQLiteCommand cmd = new SQLiteCommand();
-                // Fiyat and Gider_tutar are inlined with the current culture's ToString. In a
-                // culture with a comma decimal separator, 12.5 is written as '12,5'.
+                // Fiyat and Gider_tutar are bound as numbers, so the culture's decimal separator
+                // doesn't reach the SQL.
                 cmd.CommandText = tur ? "INSERT INTO tbl_kasa (tarih, saat, tur, aciklama, fiyat, adet, gider_tutar, islem_no) VALUES (@tarih,"
-                    + "@saat,@tur,@aciklama,'" + param.Fiyat + "','" + param.Miktar + "','" + param.Gider_tutar+"', '"+param.Islem_no.ToString() + "')" :
+                    + "@saat,@tur,@aciklama,@fiyat,'" + param.Miktar + "',@gider_tutar, '"+param.Islem_no.ToString() + "')" :
                     "INSERT INTO tbl_kasa (tarih, saat, tur, aciklama, fiyat, adet, gider_tutar, islem_no) VALUES (@tarih,"
-                    + "@saat,'Gider',@aciklama,'0','0','" + param.Gider_tutar + "', '0')" ;
+                    + "@saat,'Gider',@aciklama,'0','0',@gider_tutar, '0')" ;
+                cmd.Parameters.AddWithValue("@gider_tutar", param.Gider_tutar);
                 cmd.Parameters.AddWithValue("@tarih", param.Tarih ?? "");
                 cmd.Parameters.AddWithValue("@saat", param.Saat ?? "");
                 cmd.Parameters.AddWithValue("@aciklama", param.Aciklama ?? "");
                 if (tur)
                 {
-                    // @tur appears only in the income SQL, so it is bound only then.
+                    // @tur and @fiyat appear only in the income SQL, so they are bound only then.
                     cmd.Parameters.AddWithValue("@tur", param.Tur ?? "");
+                    cmd.Parameters.AddWithValue("@fiyat", param.Fiyat);
                 }
                 cmd.Connection = Connection.con;
                 cmd.ExecuteNonQuery();
@@ -54,6 +56,13 @@ namespace DataCommand
             catch
             {
                 return false;
+            }
+            finally
+            {
+                if (db && Connection.con.State == ConnectionState.Open)
+                {
+                    Connection.con.Close();
+                }
             }
         }
 
@@ -243,23 +252,23 @@ namespace DataCommand
                     {
                         MS = new ModelStok();
                         
-                        MS.Barkod = dr["barkod"].ToString();
+                        MS.Id = Convert.ToInt32(dr["stok_id"]);
                         MS.Miktar = Convert.ToInt32(dr["miktar"]);
                         stoklar.Add(MS);                       
                     }
                 }
                 dr.Close();
-                // Each sold quantity is added back to the stock row with the matching barcode. A
-                // barcode with no stock row is skipped silently.
+                // Each sold quantity is added back to the stock row it was sold from. A stock row
+                // deleted since then is skipped silently.
                 for (int i = 0;i<=stoklar.Count-1;i++)
                 {
                     //satılan ürünlerin adetini tekrar stoğa ekleme
                     cmd.CommandText = CmdString = "UPDATE tbl_stok set miktar = miktar + " + stoklar[i].Miktar +
-                "   where  barkod=@barkod ";
+                "   where  id=@id ";
                     // The command object is reused, so earlier parameters have to be cleared
-                    // before @barkod is bound again.
+                    // before @id is bound again.
                     cmd.Parameters.Clear();
-                    cmd.Parameters.AddWithValue("@barkod", stoklar[i].Barkod);
+                    cmd.Parameters.AddWithValue("@id", stoklar[i].Id);
                     cmd.Connection = Connection.con;
                     cmd.ExecuteNonQuery();
                 }
@@ -279,9 +288,7 @@ namespace DataCommand
             }
             finally
             {
-                // When islem is false and the method failed, the connection is left open for the
-                // caller.
-                if (Connection.con.State == ConnectionState.Open && islem)
+                if (Connection.con.State == ConnectionState.Open)
                 {
                     Connection.con.Close();
                 }
@@ -344,7 +351,9 @@ namespace DataCommand
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
                 string CmdString = cmd.CommandText = "UPDATE tbl_kasa set tur = @tur, aciklama=@aciklama" +
-                    ", fiyat='" + param.Fiyat + "', adet='" + param.Miktar + "', gider_tutar='" + param.Gider_tutar + "'   where id ='" + param.Id + "' ";
+                    ", fiyat=@fiyat, adet='" + param.Miktar + "', gider_tutar=@gider_tutar   where id ='" + param.Id + "' ";
+                cmd.Parameters.AddWithValue("@fiyat", param.Fiyat);
+                cmd.Parameters.AddWithValue("@gider_tutar", param.Gider_tutar);
                 cmd.Parameters.AddWithValue("@tur", param.Tur ?? "");
                 cmd.Parameters.AddWithValue("@aciklama", param.Aciklama ?? "");
                 cmd.Connection = Connection.con;

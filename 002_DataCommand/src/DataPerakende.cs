@@ -75,7 +75,8 @@ namespace DataCommand
                 var command = new SQLiteCommand();
                 command.CommandText =
                     "INSERT INTO tbl_sepet (stok_id,miktar,birim_fiyat,saat,tarih,sepet) VALUES ('" + id + "','" +
-                    miktar + "','" + birim_fiyat + "','" + Saat + "','" + Tarih + "','" + sepet + "')";
+                    miktar + "',@birim_fiyat,'" + Saat + "','" + Tarih + "','" + sepet + "')";
+                command.Parameters.AddWithValue("@birim_fiyat", birim_fiyat);
                 command.Connection = Connection.con;
                 command.ExecuteNonQuery();
                 sonuc = true;
@@ -213,14 +214,15 @@ namespace DataCommand
                 if (miktar <= 0)
                 {
                     command.CommandText =
-                        "UPDATE tbl_sepet set miktar = miktar + 1, birim_fiyat='" + birim_fiyat + "'   where stok_id ='" + id + "' and sepet=@sepet ";
+                        "UPDATE tbl_sepet set miktar = miktar + 1, birim_fiyat=@birim_fiyat   where stok_id ='" + id + "' and sepet=@sepet ";
                     command.Parameters.AddWithValue("@sepet", sepet);
                 }
                 else
                 {
-                    command.CommandText = "UPDATE tbl_sepet set miktar = " + miktar + ", birim_fiyat='" + birim_fiyat + "'   " +
+                    command.CommandText = "UPDATE tbl_sepet set miktar = " + miktar + ", birim_fiyat=@birim_fiyat   " +
                         "where stok_id ='" + id + "' and sepet='" + sepet + "' ";
                 }
+                command.Parameters.AddWithValue("@birim_fiyat", birim_fiyat);
 
                 command.Connection = Connection.con;
                 command.ExecuteNonQuery();
@@ -388,12 +390,15 @@ namespace DataCommand
                 {
                     command.Parameters.Clear();
                     command.CommandText =
-                        "INSERT INTO tbl_satis (odeme_turu, barkod, urun_adi, miktar, birim, maaliyet, birim_fiyat, indirim, saat, tarih, islem_no) " +
+                        "INSERT INTO tbl_satis (odeme_turu, barkod, urun_adi, miktar, birim, maaliyet, birim_fiyat, indirim, saat, tarih, islem_no, stok_id) " +
                         "VALUES (@odeme_turu, @barkod, @urun_adi" +
                         ", '" + param[i].Miktar + "'" +
-                        ", @birim, '" + param[i].Maaliyet +
-                        "', '" + param[i].Birim_fiyat + "', '" + indirimMiktari + "', '" + Saat + "', '" + Tarih + "', '"
-                        + islemNo + "')";
+                        ", @birim, @maaliyet, @birim_fiyat, @indirim, '" + Saat + "', '" + Tarih + "', '"
+                        + islemNo + "', @stok_id)";
+                    command.Parameters.AddWithValue("@maaliyet", param[i].Maaliyet);
+                    command.Parameters.AddWithValue("@birim_fiyat", param[i].Birim_fiyat);
+                    command.Parameters.AddWithValue("@indirim", indirimMiktari);
+                    command.Parameters.AddWithValue("@stok_id", param[i].Id);
                     command.Parameters.AddWithValue("@odeme_turu", OdemeTuru ?? "");
                     command.Parameters.AddWithValue("@barkod", param[i].Barkod ?? "");
                     command.Parameters.AddWithValue("@urun_adi", param[i].Urun_adi ?? "");
@@ -574,9 +579,10 @@ namespace DataCommand
         }
 
         /// <summary>
-        /// Reverses a sale. It puts the sold quantities back into stock by barcode, then deletes
-        /// the sale rows and the till entries that share the transaction number. The steps run
-        /// without a transaction, so an error part way leaves earlier steps applied.
+        /// Reverses a sale. It puts the sold quantities back into the stock rows they were sold
+        /// from, then deletes the sale rows and the till entries that share the transaction
+        /// number. The steps run without a transaction, so an error part way leaves earlier steps
+        /// applied.
         /// </summary>
         public static bool SatisHareketiSil(int islemNo)
         {
@@ -598,7 +604,7 @@ namespace DataCommand
                     while (reader.Read())
                     {
                         modelStok = new ModelStok();
-                        modelStok.Barkod = reader["barkod"].ToString();
+                        modelStok.Id = Convert.ToInt32(reader["stok_id"]);
                         modelStok.Miktar = Convert.ToInt32(reader["miktar"]);
                         Liste.Add(modelStok);
                     }
@@ -612,11 +618,9 @@ namespace DataCommand
                 for (int i = 0; i <= Liste.Count - 1; i++)
                 {
                     command.Parameters.Clear();
-                    // The return to stock goes by barcode, so every stock row with that barcode
-                    // gets the quantity added back.
                     command.CommandText = "UPDATE tbl_stok set miktar = miktar + " + Liste[i].Miktar +
-                                          "   where  barkod=@barkod ";
-                    command.Parameters.AddWithValue("@barkod", Liste[i].Barkod ?? "");
+                                          "   where  id=@id ";
+                    command.Parameters.AddWithValue("@id", Liste[i].Id);
 
                     command.Connection = Connection.con;
                     command.ExecuteNonQuery();

@@ -22,8 +22,8 @@ namespace DataCommand
                 cmd.Parameters.AddWithValue("@urun_adi", param.Urun_adi);
                 cmd.Parameters.AddWithValue("@birim", param.Birim);
                 cmd.Parameters.AddWithValue("@miktar", param.Miktar.ToString());
-                cmd.Parameters.AddWithValue("@maaliyet", param.Maaliyet.ToString());
-                cmd.Parameters.AddWithValue("@birim_fiyat", param.Birim_fiyat.ToString());
+                cmd.Parameters.AddWithValue("@maaliyet", param.Maaliyet);
+                cmd.Parameters.AddWithValue("@birim_fiyat", param.Birim_fiyat);
                 cmd.Parameters.AddWithValue("@tarih", param.Tarih);
                 cmd.Parameters.AddWithValue("@hizli_satis", param.Hizli_satis);
                 cmd.Connection = Connection.con;
@@ -52,15 +52,17 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
+                // The row is found by its id; only without one (id 0, as after a look-up by
+                // barcode) is it found by its barcode.
                 string komut = cmd.CommandText = "UPDATE tbl_stok set sekme=@sekme, barkod=@barkod, urun_adi=@urun_adi, birim=@birim, miktar=@miktar, maaliyet=@maaliyet, birim_fiyat=@birim_fiyat, hizli_satis=@hizli_satis  " +
-                    " where rowid =@id or barkod=@barkod ";
+                    " where rowid =@id or (@id = '0' and barkod=@barkod) ";
                 cmd.Parameters.AddWithValue("@sekme", param.Sekme);
                 cmd.Parameters.AddWithValue("@barkod", param.Barkod);
                 cmd.Parameters.AddWithValue("@urun_adi", param.Urun_adi);
                 cmd.Parameters.AddWithValue("@birim", param.Birim);
                 cmd.Parameters.AddWithValue("@miktar", param.Miktar.ToString());
-                cmd.Parameters.AddWithValue("@maaliyet", param.Maaliyet.ToString());
-                cmd.Parameters.AddWithValue("@birim_fiyat", param.Birim_fiyat.ToString());
+                cmd.Parameters.AddWithValue("@maaliyet", param.Maaliyet);
+                cmd.Parameters.AddWithValue("@birim_fiyat", param.Birim_fiyat);
                 cmd.Parameters.AddWithValue("@hizli_satis", param.Hizli_satis);
                 cmd.Parameters.AddWithValue("@id", param.Id.ToString());
                 cmd.Connection = Connection.con;

@@ -97,7 +97,7 @@ namespace DataCommand
             }
             catch
             {
-                model = null;
+                list = null;
             }
             finally
             {
