@@ -1,4 +1,4 @@
--- The tables that the SQL in 002_DataCommand uses, and the rows that it only ever updates.
+-- The tables that the SQL in DataCommand uses, and the rows that it only ever updates.
 -- tbl_kasa is made without islem_no: DataAyarlar.CreateCol adds it (BLLAyarlar.CreateCol() at a start).
 CREATE TABLE IF NOT EXISTS tbl_ayarlar (
     id INTEGER PRIMARY KEY AUTOINCREMENT,
