@@ -25,7 +25,6 @@ namespace BusinessLogicLayer
         {
             try
             {
-                ModelFirma model = new ModelFirma();
                 return DataFirma.FirmaBilgileriGetir();
             }
             catch

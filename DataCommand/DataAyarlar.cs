@@ -127,7 +127,7 @@ namespace DataCommand
                 // The numeric fields are concatenated into the SQL text and only the string fields
                 // are bound as parameters. A property changed to a string type would need a
                 // parameter too.
-                string CmdString = cmd.CommandText = "UPDATE tbl_ayarlar set satis_sonu_fis='" + param.Satis_sonu_fis + "', " +
+                cmd.CommandText = "UPDATE tbl_ayarlar set satis_sonu_fis='" + param.Satis_sonu_fis + "', " +
                     "fis_yazici=@fis_yazici, barkod_yazici=@barkod_yazici, rapor_yazici=@rapor_yazici, " +
                     "buton_width='" + param.Buton_width + "', buton_height='" + param.Buton_height + "', buton_font=@buton_font, " +
                     "buton_font_size='" + param.Font_size + "'  where id ='1' ";
@@ -167,7 +167,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                string CmdString = cmd.CommandText = "UPDATE tbl_barkod set urun_font=@urun_font, " +
+                cmd.CommandText = "UPDATE tbl_barkod set urun_font=@urun_font, " +
                     "urun_font_size='" + param.Urun_font_size + "', fiyat_font=@fiyat_font, fiyat_font_size='" + param.Fiyat_font_size + "', " +
                     "barkod_font=@barkod_font, barkod_font_size='" + param.Barkod_font_size + "', etiket_genislik='" + param.Etiket_genislik + "', " +
                     "etiket_yukseklik='" + param.Etiket_yukseklik + "',   barkod_genislik='" + param.Barkod_genislik + "', barkod_yukseklik='" + param.Barkod_yukseklik + "', " +

@@ -218,7 +218,6 @@ namespace DataCommand
                 Connection.con.Open();
 
                 SQLiteCommand cmd = new SQLiteCommand();
-                string CmdString;
                 //kasa tablosundan kayıtı silme
                 if (islem)
                 {
@@ -227,7 +226,7 @@ namespace DataCommand
                     cmd.Connection = Connection.con;
                     object islemNo = cmd.ExecuteScalar();
                     cmd.Parameters.Clear();
-                    cmd.CommandText = CmdString = "DELETE FROM tbl_kasa where id = '" + id + "'";
+                    cmd.CommandText = "DELETE FROM tbl_kasa where id = '" + id + "'";
                     cmd.Connection = Connection.con;
                     cmd.ExecuteNonQuery();
                     // From here on id is the deleted row's transaction number.
@@ -235,7 +234,7 @@ namespace DataCommand
                 }
                 else
                 {
-                    cmd.CommandText = CmdString = "DELETE FROM tbl_kasa where islem_no = '" + id + "'";
+                    cmd.CommandText = "DELETE FROM tbl_kasa where islem_no = '" + id + "'";
                     cmd.Connection = Connection.con;
                     cmd.ExecuteNonQuery();
                 }
@@ -243,7 +242,7 @@ namespace DataCommand
 
 
                 //Kasadan gelen id ile satıştan satılan ürünleri bulma
-                cmd.CommandText = CmdString = "Select * from tbl_satis where islem_no = '" + id + "'";
+                cmd.CommandText = "Select * from tbl_satis where islem_no = '" + id + "'";
                 cmd.Connection = Connection.con;
                 SQLiteDataReader dr = cmd.ExecuteReader();
                 if (dr.HasRows)
@@ -263,7 +262,7 @@ namespace DataCommand
                 for (int i = 0;i<=stoklar.Count-1;i++)
                 {
                     //satılan ürünlerin adetini tekrar stoğa ekleme
-                    cmd.CommandText = CmdString = "UPDATE tbl_stok set miktar = miktar + " + stoklar[i].Miktar +
+                    cmd.CommandText = "UPDATE tbl_stok set miktar = miktar + " + stoklar[i].Miktar +
                 "   where  id=@id ";
                     // The command object is reused, so earlier parameters have to be cleared
                     // before @id is bound again.
@@ -275,7 +274,7 @@ namespace DataCommand
                 cmd.Parameters.Clear();
                 
                 //satış tablosundan ürünleri silme
-                cmd.CommandText = CmdString = "DELETE FROM tbl_satis  where islem_no ='"+id+"' ";
+                cmd.CommandText = "DELETE FROM tbl_satis  where islem_no ='"+id+"' ";
                 cmd.Connection = Connection.con;
                 cmd.ExecuteNonQuery();
 
@@ -350,7 +349,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                string CmdString = cmd.CommandText = "UPDATE tbl_kasa set tur = @tur, aciklama=@aciklama" +
+                cmd.CommandText = "UPDATE tbl_kasa set tur = @tur, aciklama=@aciklama" +
                     ", fiyat=@fiyat, adet='" + param.Miktar + "', gider_tutar=@gider_tutar   where id ='" + param.Id + "' ";
                 cmd.Parameters.AddWithValue("@fiyat", param.Fiyat);
                 cmd.Parameters.AddWithValue("@gider_tutar", param.Gider_tutar);

@@ -313,9 +313,8 @@ namespace DataCommand
                     // the price shown is the one saved when the item was added to the basket.
                     modelStok.Tutar = (Convert.ToInt32(reader["miktar"]) * Convert.ToDouble(reader["birim_fiyat"]));
 
-                    sayac =
-                        (modelStok.Genel_tutar =
-                            (sayac + modelStok.Tutar));
+                    sayac += modelStok.Tutar;
+                    modelStok.Genel_tutar = sayac;
 
                     Liste.Add(modelStok);
                 }

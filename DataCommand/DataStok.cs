@@ -15,7 +15,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                string komut = cmd.CommandText = "INSERT INTO tbl_stok (sekme,barkod, urun_adi, birim, miktar, maaliyet, birim_fiyat, tarih, hizli_satis) " +
+                cmd.CommandText = "INSERT INTO tbl_stok (sekme,barkod, urun_adi, birim, miktar, maaliyet, birim_fiyat, tarih, hizli_satis) " +
                     "VALUES (@sekme, @barkod, @urun_adi, @birim, @miktar, @maaliyet, @birim_fiyat, @tarih, @hizli_satis)";
                 cmd.Parameters.AddWithValue("@sekme", param.Sekme);
                 cmd.Parameters.AddWithValue("@barkod", param.Barkod);
@@ -54,7 +54,7 @@ namespace DataCommand
                 SQLiteCommand cmd = new SQLiteCommand();
                 // The row is found by its id; only without one (id 0, as after a look-up by
                 // barcode) is it found by its barcode.
-                string komut = cmd.CommandText = "UPDATE tbl_stok set sekme=@sekme, barkod=@barkod, urun_adi=@urun_adi, birim=@birim, miktar=@miktar, maaliyet=@maaliyet, birim_fiyat=@birim_fiyat, hizli_satis=@hizli_satis  " +
+                cmd.CommandText = "UPDATE tbl_stok set sekme=@sekme, barkod=@barkod, urun_adi=@urun_adi, birim=@birim, miktar=@miktar, maaliyet=@maaliyet, birim_fiyat=@birim_fiyat, hizli_satis=@hizli_satis  " +
                     " where rowid =@id or (@id = '0' and barkod=@barkod) ";
                 cmd.Parameters.AddWithValue("@sekme", param.Sekme);
                 cmd.Parameters.AddWithValue("@barkod", param.Barkod);
@@ -92,7 +92,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                String komut = cmd.CommandText = "Select * from tbl_stok Where rowid = @id or barkod=@barkod";
+                cmd.CommandText = "Select * from tbl_stok Where rowid = @id or barkod=@barkod";
                 cmd.Parameters.AddWithValue("@id", id.ToString());
                 cmd.Parameters.AddWithValue("@barkod", barkod);
                 cmd.Connection = Connection.con;
@@ -132,10 +132,10 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                String komut = cmd.CommandText = "DELETE FROM tbl_stok where id = @id";
+                cmd.CommandText = "DELETE FROM tbl_stok where id = @id";
                 cmd.Parameters.AddWithValue("@id", id.ToString());
                 cmd.Connection = Connection.con;
-                var rt = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
                 Connection.con.Close();
                 rst = true;
                 return rst;
@@ -162,7 +162,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                String komut = cmd.CommandText = "Select * from tbl_stok order by id desc";
+                cmd.CommandText = "Select * from tbl_stok order by id desc";
                 cmd.Connection = Connection.con;
                 var rst = cmd.ExecuteReader();
 
@@ -208,7 +208,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                String komut = cmd.CommandText = "Select * from tbl_satis order by id desc";
+                cmd.CommandText = "Select * from tbl_satis order by id desc";
                 cmd.Connection = Connection.con;
                 var rst = cmd.ExecuteReader();
                 
@@ -254,7 +254,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                String komut = cmd.CommandText = "Select * from tbl_satis WHERE tarih BETWEEN @tarih1 AND @tarih2 order by tarih desc";
+                cmd.CommandText = "Select * from tbl_satis WHERE tarih BETWEEN @tarih1 AND @tarih2 order by tarih desc";
                 cmd.Parameters.AddWithValue("@tarih1", tarih1);
                 cmd.Parameters.AddWithValue("@tarih2", tarih2);
                 cmd.Connection = Connection.con;
@@ -302,7 +302,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                String komut = cmd.CommandText = "Select * from tbl_stok order by id desc";
+                cmd.CommandText = "Select * from tbl_stok order by id desc";
                 cmd.Connection = Connection.con;
                 var rst = cmd.ExecuteReader();
 

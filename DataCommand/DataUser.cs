@@ -16,13 +16,13 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                string komut = cmd.CommandText = "UPDATE tbl_kullanici set kullanici_adi=@kullanici_adi, sifre=@sifre where id=1 ";
+                cmd.CommandText = "UPDATE tbl_kullanici set kullanici_adi=@kullanici_adi, sifre=@sifre where id=1 ";
                 cmd.Parameters.AddWithValue("@kullanici_adi", param.KullaniciAdi);
                 cmd.Parameters.AddWithValue("@sifre", param.Sifre);
                 cmd.Connection = Connection.con;
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
-                komut = cmd.CommandText = "UPDATE tbl_kullanici set kullanici_adi='', sifre=''where id=2 ";
+                cmd.CommandText = "UPDATE tbl_kullanici set kullanici_adi='', sifre=''where id=2 ";
                 cmd.Connection = Connection.con;
                 cmd.ExecuteNonQuery();
                 Connection.con.Close();
@@ -49,15 +49,14 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                string komut = cmd.CommandText = "Select * from tbl_kullanici Where kullanici_adi = @kullanici_adi and sifre=@sifre";
+                cmd.CommandText = "Select * from tbl_kullanici Where kullanici_adi = @kullanici_adi and sifre=@sifre";
                 cmd.Parameters.AddWithValue("@kullanici_adi", param.KullaniciAdi);
                 cmd.Parameters.AddWithValue("@sifre", param.Sifre);
                 cmd.Connection = Connection.con;
                 var reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
-                    string sonuc = "2";
-                    rst = Convert.ToByte(sonuc == "" ? 2 : reader["id"]);
+                    rst = Convert.ToByte(reader["id"]);
                 }
                 reader.Close();
                 Connection.con.Close();
@@ -82,7 +81,7 @@ namespace DataCommand
             {
                 Connection.con.Open();
                 SQLiteCommand cmd = new SQLiteCommand();
-                String komut = cmd.CommandText = "Select * from tbl_kullanici";
+                cmd.CommandText = "Select * from tbl_kullanici";
                 cmd.Connection = Connection.con;
                 var rst = cmd.ExecuteReader();
                 while (rst.Read())
@@ -116,7 +115,7 @@ namespace DataCommand
                 {
                     Connection.con.Open();
                     SQLiteCommand cmd = new SQLiteCommand();
-                    string komut=cmd.CommandText= "UPDATE tbl_kullanici set kullanici_adi=@kullanici_adi, sifre=@sifre where id=@id ";
+                    cmd.CommandText = "UPDATE tbl_kullanici set kullanici_adi=@kullanici_adi, sifre=@sifre where id=@id ";
                     cmd.Parameters.AddWithValue("@kullanici_adi", param[i].KullaniciAdi);
                     cmd.Parameters.AddWithValue("@sifre", param[i].Sifre);
                     cmd.Parameters.AddWithValue("@id", param[i].Id.ToString());
