@@ -74,7 +74,7 @@ namespace DataCommand
         public static List<ModelKasa> KasaListesi(string Tarih1, string Tarih2, string Tur, string Aciklama)
         {
             ModelKasa MS = null;
-            List<ModelKasa> Musteriler = new List<ModelKasa>();
+            List<ModelKasa> Kayitlar = new List<ModelKasa>();
 
             try
             {
@@ -184,7 +184,7 @@ namespace DataCommand
                     // Convert.ToInt32 throws on a NULL islem_no, such as in rows made before the
                     // column existed, and the whole list then becomes null.
                     MS.Islem_no = Convert.ToInt32(dr["islem_no"]);
-                    Musteriler.Add(MS);
+                    Kayitlar.Add(MS);
                 }
                 dr.Close();
                 Connection.con.Close();
@@ -199,7 +199,7 @@ namespace DataCommand
                     Connection.con.Close();
             }
 
-            return Musteriler;
+            return Kayitlar;
         }
 
 

@@ -484,16 +484,16 @@ namespace DataCommand
             int sonuc = 0;
             try
             {
-                var command2 = new SQLiteCommand();
-                command2.CommandText = "INSERT INTO tbl_islem_no (tarih) VALUES ('" + Tarih + "') ";
-                command2.Connection = Connection.con;
-                command2.ExecuteNonQuery();
+                var command = new SQLiteCommand();
+                command.CommandText = "INSERT INTO tbl_islem_no (tarih) VALUES ('" + Tarih + "') ";
+                command.Connection = Connection.con;
+                command.ExecuteNonQuery();
 
                 // This reads the largest id rather than the id of the row just inserted. The two
                 // agree only while nothing else inserts into tbl_islem_no at the same time.
-                command2.CommandText = "Select * from tbl_islem_no order by id desc LIMIT 1";
-                command2.Connection = Connection.con;
-                var reader = command2.ExecuteReader();
+                command.CommandText = "Select * from tbl_islem_no order by id desc LIMIT 1";
+                command.Connection = Connection.con;
+                var reader = command.ExecuteReader();
 
                 if (reader.HasRows)
                 {
@@ -692,7 +692,7 @@ namespace DataCommand
         /// </summary>
         public static List<ModelStok> HizliSatisButonlari(string sekme)
         {
-            ModelStok sekmeler = null;
+            ModelStok buton = null;
             List<ModelStok> Liste = new List<ModelStok>();
             try
             {
@@ -707,13 +707,13 @@ namespace DataCommand
 
                 while (reader.Read())
                 {
-                    sekmeler = new ModelStok();
-                    sekmeler.Id = Convert.ToInt32(reader["id"]);
-                    sekmeler.Barkod = reader["barkod"].ToString();
-                    sekmeler.Urun_adi = reader["urun_adi"].ToString();
-                    sekmeler.Birim_fiyat = Convert.ToDouble(reader["birim_fiyat"]);
+                    buton = new ModelStok();
+                    buton.Id = Convert.ToInt32(reader["id"]);
+                    buton.Barkod = reader["barkod"].ToString();
+                    buton.Urun_adi = reader["urun_adi"].ToString();
+                    buton.Birim_fiyat = Convert.ToDouble(reader["birim_fiyat"]);
 
-                    Liste.Add(sekmeler);
+                    Liste.Add(buton);
 
                 }
 
